@@ -1,0 +1,8 @@
+public enum Version
+{
+  /// <summary>
+  /// free is 0, so an unassigned Version field reads as the free edition.
+  /// </summary>
+  free,
+  full,
+}
