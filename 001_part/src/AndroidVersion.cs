@@ -1,5 +1,6 @@
 /// <summary>
-/// Values are implicit from 0 in declaration order, so reordering members renumbers them.
+/// Values are implicit from 0 in declaration order, so reordering members renumbers them; Amazon
+/// and Nook, last, name amazon and bn (the Nook store).
 /// </summary>
 public enum AndroidVersion
 {
@@ -10,4 +11,11 @@ public enum AndroidVersion
   wildtangent,
   clean,
   ASB,
+  Gamecircle,
+  Discovery,
+  Facebook,
+  Vanilla,
+  Toys,
+  Amazon = amazon,
+  Nook = bn,
 }

@@ -5,4 +5,7 @@ public enum Version
   /// </summary>
   free,
   full,
+  Paid = full,
+  Standard = full,
+  Free = free,
 }

@@ -18,12 +18,12 @@ public class GoToMainMenu : MonoBehaviour
 		// Touch and mouse builds need a press and then a release on this object.
 		if (wasClicked && doScript && ! MiniGolfMundo.instance.IsConsoleGame()) {
 			wasClicked = false;
-			SoundEffect.Play(Sound.Click);
+			SoundEffect.Play(Sound.click);
 			MiniGolfMundo.SetCurrentState( MiniGolfMundoState.MainMenu );
-			TransitionManager.instance.LoadScene( MiniGolfMundo.golfScene, true );
+			TransitionManager.Instance.LoadScene( MiniGolfMundo.golfScene, true );
 		} else if (doScript && MiniGolfMundo.instance.IsConsoleGame() && Input.GetButtonDown("Select")) {
 			MiniGolfMundo.SetCurrentState( MiniGolfMundoState.MainMenu );
-			TransitionManager.instance.LoadScene( MiniGolfMundo.golfScene, true );
+			TransitionManager.Instance.LoadScene( MiniGolfMundo.golfScene, true );
 		}
 	}
 }

@@ -171,8 +171,8 @@ public class MiniGolfMundo : MonoBehaviour
 		
 		if (backButtonDown) {
 			// During play the back button first unpauses; if the game is not paused, it freezes
-			// the ball and leaves to the menu.
-			if (IsGameOn() && currentState != MiniGolfMundoState.GameOver) {
+			// the ball and leaves to the menu. In the main menu it quits once allowed.
+			if (IsGameOn() && currentState != MiniGolfMundoState.GameOver && currentState != MiniGolfMundoState.MainMenu) {
 				if (IsPaused()) {
 					Pause(false);
 				} else {

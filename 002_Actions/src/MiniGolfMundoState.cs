@@ -11,5 +11,6 @@ public enum MiniGolfMundoState
 	BallHit,
 	LevelHit,
 	WaterHit,
-	GameOver
+	GameOver,
+	None
 }

@@ -39,8 +39,8 @@ public class ScoreState : BaseMenuState
 
     private string holeInOneSTR = "HoleInOne";  // Sound Effect string.
     private string[] strokeStrings = { "Par", "Bogey", "DoubleBogey", "TripleBogey", "QuadrupleBogey" };                // Sound Effect strings.
-    public Sound[] strokeSoundEffects = { Sound.Par, Sound.Bogey, Sound.DoubleBogey, Sound.TripleBogey, Sound.QuadrupleBogey, Sound.UnableToPutt };
-    public Sound[] negStrokeSoundEffects = { Sound.Birdie, Sound.Eagle, Sound.Albatross };
+    public Sound[] strokeSoundEffects = { Sound.par, Sound.boogey, Sound.doubleBoogey, Sound.tripleBoogey, Sound.quadrupleBoogey, Sound.bigTen };
+    public Sound[] negStrokeSoundEffects = { Sound.birdie, Sound.eagle, Sound.albatross };
     private string[] negStrokes = { "Birdie", "Eagle", "Albatross" };
 
     private float heightRatio;                      // Height ratio based off Panel.
@@ -278,16 +278,17 @@ public class ScoreState : BaseMenuState
 
         if (nomStrokes == 1)
         {
-            sound = Sound.HoleInOne;
+            sound = Sound.holeInOne;
         }
         else if (m_gameScript.m_failedToGetInHole)
         {
-            // A failed putt always uses the last entry, UnableToPutt in the default array.
+            // A failed putt always uses the last entry, bigTen (unable to putt) in the default array.
             sound = this.strokeSoundEffects[this.strokeSoundEffects.Length - 1];
         }
-        else if (index > -1 && index < strokeACs.Length)
+        else if (index > -1 && index < this.strokeSoundEffects.Length - 1)
         {
-            // For example, par 3 with 5 strokes gives index 2, which is DoubleBogey.
+            // For example, par 3 with 5 strokes gives index 2, which is doubleBoogey. The last
+            // entry is kept for a failed putt.
             sound = this.strokeSoundEffects[index];
         }
         else
