@@ -83,15 +83,12 @@ namespace UnityEngine
 		private static void Send(string message)
 		{
 			foreach (MonoBehaviour behaviour in objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList()) {
-				if (!behaviour.live) {
+				// Update and OnGUI come only after a behaviour's Start.
+				if (!behaviour.live || behaviour.started != (message != "Start")) {
 					continue;
 				}
-				if (message != "Start") {
-					behaviour.Call(message);
-				} else if (!behaviour.started) {
-					behaviour.started = true;
-					behaviour.Call(message);
-				}
+				behaviour.started = true;
+				behaviour.Call(message);
 			}
 		}
 	}
