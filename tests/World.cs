@@ -46,6 +46,7 @@ public static class World
 		ES2.folder = Path.Combine(Path.GetTempPath(), "es2-" + Path.GetRandomFileName());
 		MiniGolfMundo.currentMode = MiniGolfMundoMode.OnePlayer;
 		MiniGolfMundo.isChargingBall = false;
+		HutongGames.PlayMaker.Actions.ConsoleMainMenuInput.canGetInput = true;
 	}
 
 	/// <summary>
