@@ -25,7 +25,6 @@ public class TransitionManager : MonoBehaviour
 	/// </summary>
 	public void LoadScene(string scene, bool fade)
 	{
-		Debug.Log("Loading scene: " + scene);
 		Application.LoadLevel(scene);
 	}
 }

@@ -45,11 +45,6 @@ namespace UnityEngine
 			return HashCode.Combine(x, y, z);
 		}
 
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
-
 		internal static N.Vector3 To(Vector3 v) { return new N.Vector3(v.x, v.y, v.z); }
 		internal static Vector3 From(N.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
 	}
@@ -58,12 +53,6 @@ namespace UnityEngine
 	{
 		public float x;
 		public float y;
-
-		public Vector2(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-		}
 	}
 
 	/// <summary>
