@@ -130,6 +130,11 @@ public class ConsoleMenuTests
 		Update(action, 1, 2);
 		Assert.Equal(1, MiniGolfMundo.GetSelectedCourse());
 		Assert.Equal(0, PlayerPrefs.GetInt("SelectedCourseFree", -1));
+
+		MiniGolfMundo.SetSelectedCourse(0);
+		Update(action, -1, 2);
+		Assert.Equal(2, MiniGolfMundo.GetSelectedCourse());
+		Assert.True(courses[1].gameObject.activeInHierarchy);
 	}
 
 	[Fact]
@@ -161,6 +166,17 @@ public class ConsoleMenuTests
 		Assert.False(fsm.enabled);
 		Assert.False(action.buttonColliders[0].enabled);
 		Assert.True(action.Finished);
+	}
+
+	[Fact]
+	public void GoToMainMenuTakesSelect()
+	{
+		new GameObject("tableBack").AddComponent<GoToMainMenu>();
+		World.Frames(1);
+		Assert.Null(Engine.pendingLevel);
+		Input.SetButton("Select", true);
+		World.Frames(1);
+		Assert.Equal("MainScene", Engine.pendingLevel);
 	}
 
 	[Fact]

@@ -63,7 +63,7 @@ public static class Achievements {
 #if DEBUG
             Debug.Log("Achievement total: " + total);
 #endif
-            if (current < total && addedValue > 0) {
+            if (current < total && addedValue >= 0) {
                 ES2.Save((current + addedValue).ToString() ,ACHIEVEMENT_FILEPATH + "?tag=" + achievementName);
                 doUpdate = true;
             }

@@ -12,6 +12,12 @@ public class GoToMainMenu : MonoBehaviour
 		wasClicked = true;
 	}
 
+	// Console builds get no mouse release, so the Select check runs every frame.
+	private void Update() {
+		if (MiniGolfMundo.instance.IsConsoleGame())
+			OnMouseUp();
+	}
+
 	//Go to main menu
 	private void  OnMouseUp() 
 	{

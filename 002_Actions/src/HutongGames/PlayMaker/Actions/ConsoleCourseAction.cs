@@ -58,12 +58,13 @@ namespace HutongGames.PlayMaker.Actions
                 MiniGolfMundo.canSelectCourse = false;
 
                 // The selected course is 1-based, but course here is a 0-based label index. An
-                // index outside this version's range falls back to 0.
+                // index outside this version's range falls back to 0, for the label hidden too.
                 previousCourse = MiniGolfMundo.GetSelectedCourse() - 1;
                 course = previousCourse;
                 int maxCourses = MiniGolfMundo.instance.version == Version.Standard ? MiniGolfMundo.NUMBER_OF_COURSES : MiniGolfMundo.NUMBER_OF_COURSES_FREE;
                 if(course < 0 || course >= maxCourses)
                     course = 0;
+                previousCourse = course;
 
                 // Wraps both ways. With 4 courses, next from 3 gives 0 and back from 0 gives 3.
                 if (next)
