@@ -70,9 +70,7 @@ public class EnableTimer : MonoBehaviour
 			if (changeTrigger) {
 				// When visible the collider is solid, and when hidden it becomes a trigger, so the
 				// ball passes through.
-				gameObject.collider.isTrigger = enable
-					? false
-						: true;
+				gameObject.collider.isTrigger = !enable;
 			}
 		}
 		enableStatus = enable;

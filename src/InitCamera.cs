@@ -46,7 +46,7 @@ public class InitCamera : MonoBehaviour {
 	public void Update ()
     {
 		if (m_on == true) {
-            BallScript bs = (BallScript)MiniGolfMundo.ball.GetComponent<BallScript>();
+            BallScript bs = MiniGolfMundo.ball.GetComponent<BallScript>();
             Camera     mc = Camera.mainCamera;
 			if (bs != null && mc != null) {
 				Vector3 origin = bs.getPos();

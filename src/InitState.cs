@@ -138,7 +138,7 @@ public class InitState : BaseMenuState
             string baseStr = "Player";
 
             //Show only the current player.
-            GameObject playersGO = initMenu.transform.Find("Players").gameObject as GameObject;
+            GameObject playersGO = initMenu.transform.Find("Players").gameObject;
             // Expects Player1Icon/Label through Player4Icon/Label under Players, otherwise
             // .gameObject throws. currentPlayer is zero-based. The other players' entries are
             // destroyed, not hidden.
@@ -152,17 +152,17 @@ public class InitState : BaseMenuState
             }
 
             //Show the hole number.
-            UILabel holeNumberLabel = initMenu.transform.Find("HoleNumber").GetComponent<UILabel>() as UILabel;
+            UILabel holeNumberLabel = initMenu.transform.Find("HoleNumber").GetComponent<UILabel>();
             // Par and stroke limit come from the GameScript just fetched, not the one found in
             // Start.
             holeNumberLabel.text = MiniGolfMundo.GetSelectedHole().ToString();
 
             //Show the par number.
-            UILabel parNumberLabel = initMenu.transform.Find("ParNumber").GetComponent<UILabel>() as UILabel;
+            UILabel parNumberLabel = initMenu.transform.Find("ParNumber").GetComponent<UILabel>();
             parNumberLabel.text = m_gameScript.getPar().ToString();
 
             //Show the stroke number.
-            UILabel strokesNumberLabel = initMenu.transform.Find("StrokesNumber").GetComponent<UILabel>() as UILabel;
+            UILabel strokesNumberLabel = initMenu.transform.Find("StrokesNumber").GetComponent<UILabel>();
             strokesNumberLabel.text = m_gameScript.maxNomStrokes.ToString();
 
         } else {

@@ -82,8 +82,7 @@ public class MainSceneManager : MonoBehaviour
 		case MiniGolfMundoState.BeforeGame:
 			// If the hole cannot be loaded, the player is sent back to the menu instead of being
 			// left with an empty scene.
-			bool flag = MiniGolfMundo.InstantiateGolfHole();
-			if ( ! flag ) {
+			if ( ! MiniGolfMundo.InstantiateGolfHole() ) {
 				MiniGolfMundo.GoBackToMainMenu(true);
 			} else {
 				MusicEffect.Play(Music.gamemusic);
@@ -139,12 +138,12 @@ public class MainSceneManager : MonoBehaviour
 
 	private void DestroyWebButton()
 	{
-		GameObject gameObject = GameObject.Find("web");
-		if (gameObject)
+		GameObject webButton = GameObject.Find("web");
+		if (webButton)
 		{
 			if (MiniGolfMundo.instance.androidversion == AndroidVersion.Gamecircle || MiniGolfMundo.instance.androidversion == AndroidVersion.Amazon || MiniGolfMundo.instance.androidversion == AndroidVersion.Discovery)
 			{
-				Destroy (gameObject);
+				Destroy (webButton);
 			}
 		}
 	}

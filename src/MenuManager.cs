@@ -25,16 +25,13 @@ public class FontEx :System.IComparable<FontEx>{
         FontEx font= null;
 
         int width= Screen.width;
-        int height=Screen.height;
 
         System.Array.Sort(fonts);
 
         for(int i= 0; i< fonts.Length; ++i)
         {
             
-            int cmp= fonts[i].width;
-            
-            if(width >= cmp )
+            if(width >= fonts[i].width )
             {
                 font= fonts[i];
             }
@@ -85,11 +82,10 @@ public class FlagCreator : MonoBehaviour {
 		if (flagLocation && flagPrefab) {
 			// Keeps only the yaw, so the flag stands upright even if the marker is tilted.
 			Quaternion newOrientation = Quaternion.Euler(0, flagLocation.transform.rotation.eulerAngles.y, 0);
-			GameObject m_flag;			
-			m_flag = Instantiate(flagPrefab, flagLocation.transform.position, newOrientation) 
+			GameObject flag = Instantiate(flagPrefab, flagLocation.transform.position, newOrientation) 
 				as GameObject;
 			// Parented to the marker, so it moves and is destroyed along with it.
-			m_flag.transform.parent = flagLocation.transform;
+			flag.transform.parent = flagLocation.transform;
 		}
 	}
 	

@@ -65,7 +65,7 @@ public class MiniGolfMundo : MonoBehaviour
 	void Awake()
 	{
 		if ( setTargetFrameRate && IsConsoleGame() && androidversion == AndroidVersion.Discovery ) {
-			Application.targetFrameRate = 60;
+			Application.targetFrameRate = targetFrameRate;
 		}
 		
 		// A copy made when the scene reloads destroys itself, so the first instance and its loaded
@@ -163,13 +163,7 @@ public class MiniGolfMundo : MonoBehaviour
 	
 	private void CheckBackButton()
 	{
-		bool backButtonDown = false;
-		
 		if (Input.GetButtonDown("BackButton")) {
-			backButtonDown = true;
-		}
-		
-		if (backButtonDown) {
 			// During play the back button first unpauses; if the game is not paused, it freezes
 			// the ball and leaves to the menu. In the main menu it quits once allowed.
 			if (IsGameOn() && currentState != MiniGolfMundoState.GameOver && currentState != MiniGolfMundoState.MainMenu) {

@@ -256,9 +256,6 @@ public class ScoreState : BaseMenuState
     {
         if (MiniGolfMundo.IsCurrentState(MiniGolfMundoState.GameOver))
         {
-            float openY = transform.position.x;
-            float closeY = transform.position.y;
-
             GUI.skin = scoreSkin;
         }
     }
@@ -465,13 +462,13 @@ public class ScoreState : BaseMenuState
 
         for (int i = 0; i < scoreTypes.childCount; ++i)
         {
-            GameObject scoreType2 = scoreTypes.GetChild(i).gameObject;
+            GameObject scoreTypeGO = scoreTypes.GetChild(i).gameObject;
 
             // Every child not named after the result is deactivated. The matching child is left as
             // it is, so it must already be active.
-            if(scoreType2.name != scoreType)
+            if(scoreTypeGO.name != scoreType)
             {
-                scoreType2.SetActive(false);
+                scoreTypeGO.SetActive(false);
             }
         }
 

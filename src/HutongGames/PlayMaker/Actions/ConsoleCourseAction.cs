@@ -50,7 +50,7 @@ namespace HutongGames.PlayMaker.Actions
 
             if (MiniGolfMundo.canSelectCourse && nextOrBackValue >= 0)
             {//Select between courses with Next or Back button
-                next = nextOrBackValue == 0 ? false : true;
+                next = nextOrBackValue != 0;
 
                 // Both flags stay cleared until the label swap finishes, so axis input is ignored
                 // meanwhile. EnableCourseLabel with finish set to true restores them.

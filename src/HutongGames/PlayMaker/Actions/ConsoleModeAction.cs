@@ -54,7 +54,7 @@ namespace HutongGames.PlayMaker.Actions
             // showTime.
             if(MiniGolfMundo.canPlayGame && nextOrBackValue >= 0)
             {//Select between modes with Next or Back button
-                next = nextOrBackValue == 0 ? false : true;
+                next = nextOrBackValue != 0;
 
                 previousMode = mode;
                 // Four modes, indices 0 to 3, which wrap. Next from 3 gives 0, and back from 0
