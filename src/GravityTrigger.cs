@@ -7,7 +7,7 @@ using UnityEngine;
 public class GravityTrigger : MonoBehaviour {
 	
 	public Vector3 platformGravity = new Vector3(0,-10,0);
-	public Vector3 noGravity = new Vector3(0,0,0);
+	public Vector3 noGravity = Vector3.zero;
 	
 	/// <summary>
 	/// Reapplied every physics step while the player stays inside.
